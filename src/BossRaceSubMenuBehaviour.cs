@@ -123,6 +123,9 @@ void OnEnable(){
 		MissionManager.EnemyCarScore = level.OponentRidelvl[CurrentOponent];
 		MissionManager.RaceReward = level.RaceReward[CurrentOponent];
 		MissionManager.isWin = win;
+		SetRace("BossRace");
+		MissionManager.PlayerLevel = PlayerLevel;
+		MissionManager.CurrentOponent = CurrentOponent;
 		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
 		MissionManager.NitroStage = specs.Turbo_Stage;
 		int CurVinylIndex = specs.CurrentVinylIndex;
@@ -132,6 +135,15 @@ void OnEnable(){
 		menumanager.Menues.SetActive(false);
 		menumanager.Rig_Cam.SetActive(false);
 		menumanager.Menu_Cam.SetActive(false);
+	}
+	/// <summary>
+	/// The setup that Summary and RaceTimer read: the race type, the season (the player's level)
+	/// and the player's car.
+	/// </summary>
+	void SetRace(string raceType){
+		MissionManager.RaceType = raceType;
+		MissionManager.SelectedSeason = datamanager.PlayerCurrentLevel;
+		MissionManager.PlayerCarName = carsmanager.C_CarName;
 	}
 /// <summary>
 /// The race starts only when the selected car's CarLevel equals the player level. If the level
@@ -247,6 +259,7 @@ public void PlayBossRace(){
 public void PlayStreetRace(){
 
 		////
+		SetRace("StreetRace");
 		MissionManager.PlayerIndex = carsmanager.C_CarID;
 		MissionManager.PlayerCarScore  = carsmanager.C_CarScore ;
 
@@ -311,6 +324,7 @@ public void PlayStreetRace(){
 	public void PlayRankingRace(){
 
 		////
+		SetRace("RankingRace");
 		MissionManager.PlayerIndex = carsmanager.C_CarID;
 		MissionManager.PlayerCarScore  = carsmanager.C_CarScore ;
 		switch(datamanager.PlayerCurrentLevel)
@@ -370,6 +384,8 @@ public void PlayStreetRace(){
 	public void PlayMostWanted(){
 
 		////
+		SetRace("MostWanted");
+		MissionManager.EnemyIndex = PlayerPrefs.GetInt("CurrentCriminalId", 1);
 		MissionManager.PlayerIndex = carsmanager.C_CarID;
 		MissionManager.PlayerCarScore  = carsmanager.C_CarScore ;
 		
@@ -443,6 +459,9 @@ public void RaceAnyway(){
 		MissionManager.RaceReward = level.RaceReward[CurrentOponent];
 		isWin = false;
 		MissionManager.isWin = isWin;
+		SetRace("BossRace");
+		MissionManager.PlayerLevel = PlayerLevel;
+		MissionManager.CurrentOponent = CurrentOponent;
 		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
 		MissionManager.NitroStage = specs.Turbo_Stage;
 		int CurVinylIndex = specs.CurrentVinylIndex;

@@ -76,6 +76,7 @@ public class ScheduleNotifications : MonoBehaviour
     }
     public void CancelNotification(int id)
     {
+        PhoneNotifications.Cancel(id);
     }
 
     public void CriminalNotification(int ID)
@@ -150,6 +151,7 @@ public class ScheduleNotifications : MonoBehaviour
    
     public void ShowLocalNotification(int id,string Title , string message, int duration)
     {
+        PhoneNotifications.Schedule(id, Title, message, duration);
     }
 
 }

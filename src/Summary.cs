@@ -201,7 +201,7 @@ public class Summary : MonoBehaviour
             PlayerPrefs.SetInt("isRankingtRacePlayed", 1);
         }
         
-        if (MissionManager.RaceType == "StreetRqace" && MissionManager.isRaceWon)
+        if (MissionManager.RaceType == "StreetRace" && MissionManager.isRaceWon)
         {
             PlayerPrefs.SetInt("isStreetRacePlayed", 1);
         }

@@ -34,6 +34,7 @@ public class TopBarBeahviour : MonoBehaviour
 	void OnEnable ()
     {
         ShowGoldNotification();
+        StartCoroutine(DelayTask());
     }
 
     public void ShowGoldNotification()

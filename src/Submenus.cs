@@ -1,0 +1,7 @@
+/// <summary>
+/// The submenus that BossRaceSubMenuBehaviour fills.
+/// </summary>
+public enum Submenus
+{
+    BossRace,
+}
