@@ -206,12 +206,13 @@ public class AddManager : MonoBehaviour
 
     }
     /// <summary>
-    /// isGold stays set until the next call here. The reward handler checks gold before the token
-    /// flag.
+    /// isGold stays set until the next video is shown. The reward handler checks gold before the
+    /// token flag.
     /// </summary>
     public void ShowUnityRewrdedVideo(bool isGold)
     {
         isGoldVideo = isGold;
+        isToken = false;
         if (rewardBasedVideo.IsLoaded())
         {
             rewardBasedVideo.Show();
@@ -225,6 +226,7 @@ public class AddManager : MonoBehaviour
     public void ShowTokenRewardVideo(bool istoken)
     {
         isToken = istoken;
+        isGoldVideo = false;
         if (rewardBasedVideo.IsLoaded())
         {
             rewardBasedVideo.Show();

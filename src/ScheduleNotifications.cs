@@ -92,9 +92,8 @@ public class ScheduleNotifications : MonoBehaviour
         {
             timeDifference = CriminalDelay.Subtract(System.DateTime.Now);
 
-            // Only the Hours, Minutes and Seconds parts count: 2 h 3 min 4 s gives (2*60+3)*60+4 =
-            // 7384.
-            Time_Seconds = timeDifference.Hours * 60 + timeDifference.Minutes;
+            // Days, Hours, Minutes and Seconds count: 2 h 3 min 4 s gives (2*60+3)*60+4 = 7384.
+            Time_Seconds = (timeDifference.Days * 24 + timeDifference.Hours) * 60 + timeDifference.Minutes;
             Time_Seconds = (Time_Seconds * 60 + timeDifference.Seconds) ;
 
             // Chase reminders use id 0. File and daily reminders use id 1.
@@ -105,6 +104,9 @@ public class ScheduleNotifications : MonoBehaviour
 
     public void FileNotification()
     {
+        // No file end date is saved before the first file: there is nothing to remind of.
+        if (PlayerPrefs.GetString("CriminalFileEndDate") == string.Empty)
+            return;
 
         temp = System.Convert.ToInt64(PlayerPrefs.GetString("CriminalFileEndDate"));
         FileDelay = System.DateTime.FromBinary(temp);
@@ -115,7 +117,7 @@ public class ScheduleNotifications : MonoBehaviour
 
             timeDifference = FileDelay.Subtract(System.DateTime.Now);
 
-            Time_Seconds = timeDifference.Hours * 60 + timeDifference.Minutes;
+            Time_Seconds = (timeDifference.Days * 24 + timeDifference.Hours) * 60 + timeDifference.Minutes;
             Time_Seconds = (Time_Seconds * 60 + timeDifference.Seconds);
 
             ShowLocalNotification(1, "Furious 8", "New Criminal File is available!", Time_Seconds);

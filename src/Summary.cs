@@ -68,8 +68,8 @@ public class Summary : MonoBehaviour
                 // perfectStartReward is reused to hold the saved Gold balance. OverallScore above
                 // has already read its reward value.
                 perfectStartReward = PlayerPrefs.GetInt("Gold");
-                // Gold keeps growing across both branches, and the whole total is added each time.
-                // With Gold 0 and GoldReward 2, a best time saves +5, then a gold reward saves +8.
+                // Gold keeps growing across both branches, and each branch saves only its own
+                // reward. With Gold 0 and GoldReward 2, a best time saves +5, then a gold reward +3.
                 Gold = Gold + 3 + MissionManager.GoldReward;
                 PlayerPrefs.SetInt("Gold", perfectStartReward + Gold);
                 GoldAppear = true;
@@ -81,7 +81,7 @@ public class Summary : MonoBehaviour
             {
                 perfectStartReward = PlayerPrefs.GetInt("Gold");
                 Gold = Gold + 1 + MissionManager.GoldReward;
-                PlayerPrefs.SetInt("Gold", perfectStartReward + Gold);
+                PlayerPrefs.SetInt("Gold", perfectStartReward + 1 + MissionManager.GoldReward);
 
                 // Keeps the gold popup from being scheduled twice when both rewards apply.
                 if (!GoldAppear)

@@ -41,6 +41,12 @@ public class AdTests : SceneTest
 		Assert.Equal("2", Text("CoinLabel"));
 		Assert.True(On("GoldIcon"));
 		Assert.False(On("TokenIcon"));
+
+		// Each video grants its own reward, whatever the one before it was.
+		Run("call VideoAddViewPopUp ShowTokenRewardVideo", "call VideoAddViewPopUp ShowSilverRewardVideo");
+		Assert.Equal(2, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Tokens"));
+		Assert.InRange(PlayerPrefs.GetInt("Coins"), coins + 600, coins + 998);
 	}
 
 	[Fact]

@@ -37,14 +37,15 @@ public class SummaryTests : SceneTest
 	{
 		Run("set MissionManager isRaceWon true", "set MissionManager isBestTime true", "set MissionManager isGoldReward true",
 			"set MissionManager GoldReward 2", "on Summary");
-		Assert.Equal(13, PlayerPrefs.GetInt("Gold"));
+		// A best time gives 3 + 2, the gold reward 1 + 2.
+		Assert.Equal(8, PlayerPrefs.GetInt("Gold"));
 		Run("wait 2");
 		Assert.True(On("BestTimeObject"));
 		Assert.False(On("GoldCollectedObject"));
 		Run("wait 1.5");
 		Assert.True(On("GoldCollectedObject"));
 		Run("call Summary Continue");
-		Assert.Equal(15, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(10, PlayerPrefs.GetInt("Gold"));
 	}
 
 	[Fact]
