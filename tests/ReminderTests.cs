@@ -32,10 +32,11 @@ public class ReminderTests : SceneTest
 	{
 		bool quit = false;
 		Application.quitting += () => quit = true;
-		PlayerPrefs.SetInt("GameCount", 1);
 		Run("call ScheduleNotifications ReScheduleNow");
 		Assert.True(quit);
+		Assert.Equal(1, PlayerPrefs.GetInt("GameCount"));
 		Assert.Equal(86400, PhoneNotifications.pending[1].delay);
+		quit = false;
 		PlayerPrefs.SetString("CriminalFileEndDate", Ahead(3600.5));
 		PlayerPrefs.SetInt("GameCount", 2);
 		Get<ScheduleNotifications>("ScheduleNotifications").FileNotification();
