@@ -22,10 +22,10 @@ public class RaceTimer : MonoBehaviour
 			int seconds = (int)(timecount %60);
 			// The third field is tenths of a second (0-9): 75.37 s shows 01:15:03 and sets
 			// TimeMiliSec to 75370.
-			int miliseconds = (int) ((timecount*10) % 10  );
+			int tenths = (int) ((timecount*10) % 10  );
             TimeMiliSec = (int)(timecount * 1000);
 			
-            timeCounter = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, miliseconds);
+            timeCounter = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, tenths);
 			
 			myTimerLabel.text =  timeCounter;
 		}
@@ -48,15 +48,15 @@ public class RaceTimer : MonoBehaviour
 
                 PlayerPrefs.SetString("Car+" + MissionManager.PlayerCarName + "_LastRunTime", timeCounter);
 
-                int temp = PlayerPrefs.GetInt("Season_" + MissionManager.SelectedSeason + "_Besttime");
+                int bestTime = PlayerPrefs.GetInt("Season_" + MissionManager.SelectedSeason + "_Besttime");
                 // 0 means no best time is saved yet. The first win is stored without setting
                 // isBestTime.
-                if (temp == 0)
+                if (bestTime == 0)
                 {
                     PlayerPrefs.SetInt("Season_" + MissionManager.SelectedSeason + "_Besttime", TimeMiliSec);
                     PlayerPrefs.SetString("Season_" + MissionManager.SelectedSeason + "_BesttimeString", timeCounter);
                 }
-                else if (TimeMiliSec < temp)
+                else if (TimeMiliSec < bestTime)
                 {
                     PlayerPrefs.SetInt("Season_" + MissionManager.SelectedSeason + "_Besttime", TimeMiliSec);
                     PlayerPrefs.SetString("Season_" + MissionManager.SelectedSeason + "_BesttimeString", timeCounter);
