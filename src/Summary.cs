@@ -39,7 +39,7 @@ public class Summary : MonoBehaviour
 
     public int Gold;
 
-    int temp;
+    int lossPerfectStartReward;
     bool GoldAppear = false;
 
     void OnEnable()
@@ -65,13 +65,10 @@ public class Summary : MonoBehaviour
             {
                 StartCoroutine(DelayEnable(2.0f, BestTimeObject));
                 MissionManager.isBestTime = false;
-                // perfectStartReward is reused to hold the saved Gold balance. OverallScore above
-                // has already read its reward value.
-                perfectStartReward = PlayerPrefs.GetInt("Gold");
                 // Gold keeps growing across both branches, and each branch saves only its own
                 // reward. With Gold 0 and GoldReward 2, a best time saves +5, then a gold reward +3.
                 Gold = Gold + 3 + MissionManager.GoldReward;
-                PlayerPrefs.SetInt("Gold", perfectStartReward + Gold);
+                PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + Gold);
                 GoldAppear = true;
                 StartCoroutine(DelayEnable(3.5f, GoldCollectedObject));
 
@@ -79,9 +76,8 @@ public class Summary : MonoBehaviour
 
             if (MissionManager.isGoldReward)
             {
-                perfectStartReward = PlayerPrefs.GetInt("Gold");
                 Gold = Gold + 1 + MissionManager.GoldReward;
-                PlayerPrefs.SetInt("Gold", perfectStartReward + 1 + MissionManager.GoldReward);
+                PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + 1 + MissionManager.GoldReward);
 
                 // Keeps the gold popup from being scheduled twice when both rewards apply.
                 if (!GoldAppear)
@@ -98,14 +94,14 @@ public class Summary : MonoBehaviour
             EnemyWin.SetActive(true);
             PlayerWin.SetActive(false);
 
-            temp = 0;
+            lossPerfectStartReward = 0;
             if (MissionManager.isPerfectStart)
             {
-                temp = 30;
+                lossPerfectStartReward = 30;
             }
 
             // A loss scores only perfect shifts and the perfect start.
-            MissionManager.OverallScore = (MissionManager.perfectShifts * 15) + temp;
+            MissionManager.OverallScore = (MissionManager.perfectShifts * 15) + lossPerfectStartReward;
 
             RetryButton.SetActive(true);
         }
@@ -144,16 +140,13 @@ public class Summary : MonoBehaviour
 
     public void Continue()
     {
-        float temp = PlayerPrefs.GetFloat("DistanceTravel");
-        PlayerPrefs.SetFloat("DistanceTravel", temp + 0.8046f);
+        PlayerPrefs.SetFloat("DistanceTravel", PlayerPrefs.GetFloat("DistanceTravel") + 0.8046f);
 
-        int tempCoin = PlayerPrefs.GetInt("Coins");
         // Coins are credited here on Continue, not when the summary opens. GoldReward is also
         // added to Gold again here.
-        PlayerPrefs.SetInt("Coins", tempCoin + MissionManager.OverallScore);
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + MissionManager.OverallScore);
 
-        tempCoin = PlayerPrefs.GetInt("Gold");
-        PlayerPrefs.SetInt("Gold", tempCoin + MissionManager.GoldReward);
+        PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + MissionManager.GoldReward);
 
         if (MissionManager.RaceType == "MostWanted" && MissionManager.isRaceWon)
         {
@@ -169,15 +162,14 @@ public class Summary : MonoBehaviour
         if (MissionManager.RaceType == "BossRace" && MissionManager.isRaceWon)
         {
             PlayerPrefs.SetInt("isLevel_" + MissionManager.PlayerLevel + "_Boss_" + MissionManager.CurrentOponent + "_Beated", 1);
-            tempCoin = 0;
-            tempCoin = PlayerPrefs.GetInt("Level_" + MissionManager.PlayerLevel + "_CurrentOponent");
+            int currentOponent = PlayerPrefs.GetInt("Level_" + MissionManager.PlayerLevel + "_CurrentOponent");
 
             
             // Opponent 9 is the last of a level. Beating it marks the level finished, and
             // CurrentLevel advances except in season 3.
-            if (tempCoin != 9)
+            if (currentOponent != 9)
             {
-                PlayerPrefs.SetInt("Level_" + MissionManager.PlayerLevel + "_CurrentOponent", tempCoin + 1);
+                PlayerPrefs.SetInt("Level_" + MissionManager.PlayerLevel + "_CurrentOponent", currentOponent + 1);
             }
             else
             {
@@ -185,18 +177,16 @@ public class Summary : MonoBehaviour
 
                     if (MissionManager.SelectedSeason != 3)
                     {
-                        int tempX = PlayerPrefs.GetInt("CurrentLevel");
-                        PlayerPrefs.SetInt("CurrentLevel", tempX + 1);
+                        PlayerPrefs.SetInt("CurrentLevel", PlayerPrefs.GetInt("CurrentLevel") + 1);
                     }
             }
         }
 
         if (MissionManager.RaceType == "RankingRace" && MissionManager.isRaceWon)
         {
-            tempCoin = 0;
-            tempCoin = PlayerPrefs.GetInt("Season_" + MissionManager.SelectedSeason + "_RankingRaceLevel");
+            int rankingLevel = PlayerPrefs.GetInt("Season_" + MissionManager.SelectedSeason + "_RankingRaceLevel");
             // A won ranking race lowers the saved ranking level by one.
-            PlayerPrefs.SetInt("Season_" + MissionManager.SelectedSeason + "_RankingRaceLevel", tempCoin - 1);
+            PlayerPrefs.SetInt("Season_" + MissionManager.SelectedSeason + "_RankingRaceLevel", rankingLevel - 1);
 
             PlayerPrefs.SetInt("isRankingtRacePlayed", 1);
         }
