@@ -73,8 +73,6 @@ void OnEnable(){
 		
 		switch(submenus){
 			case Submenus.BossRace:
-						MyBossSpecifications level;
-		level = MyLevel_Details[PlayerLevel-1];
 		OponentName.text	=	level.OponentsName[CurrentOponent];
 		RideName.text	=	""+level.OponentsRideName[CurrentOponent];
 		RideLevel.text	=	""+level.OponentRidelvl[CurrentOponent];
@@ -128,9 +126,8 @@ void OnEnable(){
 		MissionManager.CurrentOponent = CurrentOponent;
 		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
 		MissionManager.NitroStage = specs.Turbo_Stage;
-		int CurVinylIndex = specs.CurrentVinylIndex;
 		// The car's CurrentVinylIndex must be a valid index into RewardMoney.
-		MissionManager.VinylReward = specs.RewardMoney[CurVinylIndex];
+		MissionManager.VinylReward = specs.RewardMoney[specs.CurrentVinylIndex];
 		menumanager.TopBar.SetActive(false);
 		menumanager.Menues.SetActive(false);
 		menumanager.Rig_Cam.SetActive(false);
@@ -258,7 +255,6 @@ public void PlayBossRace(){
 }
 public void PlayStreetRace(){
 
-		////
 		SetRace("StreetRace");
 		MissionManager.PlayerIndex = carsmanager.C_CarID;
 		MissionManager.PlayerCarScore  = carsmanager.C_CarScore ;
@@ -299,8 +295,8 @@ public void PlayStreetRace(){
 		
 		MissionManager.isWin = isWin;
 
-		CarSpecs s  = carsmanager.cars_specs[carsmanager.C_CarID];
-        MissionManager.NitroStage = s.Turbo_Stage;
+		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
+        MissionManager.NitroStage = specs.Turbo_Stage;
 
         // The higher reward applies when the enemy is more than 5 points stronger. With score 50,
         // that means a value of 56 to 59.
@@ -314,8 +310,7 @@ public void PlayStreetRace(){
         }
 		
 		
-  	int CurVinylIndex = s.CurrentVinylIndex;
-    MissionManager.VinylReward = s.RewardMoney[CurVinylIndex];
+    MissionManager.VinylReward = specs.RewardMoney[specs.CurrentVinylIndex];
 
 }
 	/// <summary>
@@ -323,7 +318,6 @@ public void PlayStreetRace(){
 	/// </summary>
 	public void PlayRankingRace(){
 
-		////
 		SetRace("RankingRace");
 		MissionManager.PlayerIndex = carsmanager.C_CarID;
 		MissionManager.PlayerCarScore  = carsmanager.C_CarScore ;
@@ -360,8 +354,8 @@ public void PlayStreetRace(){
 		
 		MissionManager.isWin = isWin;
 
-		CarSpecs s  = carsmanager.cars_specs[carsmanager.C_CarID];
-        MissionManager.NitroStage = s.Turbo_Stage;
+		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
+        MissionManager.NitroStage = specs.Turbo_Stage;
 
         if (carsmanager.C_CarScore < value - 5)
         {
@@ -373,8 +367,7 @@ public void PlayStreetRace(){
         }
 		
 		
-		int CurVinylIndex = s.CurrentVinylIndex;
-        MissionManager.VinylReward = s.RewardMoney[CurVinylIndex];
+        MissionManager.VinylReward = specs.RewardMoney[specs.CurrentVinylIndex];
 
 
 	}
@@ -383,7 +376,6 @@ public void PlayStreetRace(){
 	/// </summary>
 	public void PlayMostWanted(){
 
-		////
 		SetRace("MostWanted");
 		MissionManager.EnemyIndex = PlayerPrefs.GetInt("CurrentCriminalId", 1);
 		MissionManager.PlayerIndex = carsmanager.C_CarID;
@@ -422,8 +414,8 @@ public void PlayStreetRace(){
 		
 		MissionManager.isWin = isWin;
 		
-		CarSpecs s  = carsmanager.cars_specs[carsmanager.C_CarID];
-        MissionManager.NitroStage = s.Turbo_Stage;
+		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
+        MissionManager.NitroStage = specs.Turbo_Stage;
 
         if (carsmanager.C_CarScore < value - 5)
         {
@@ -435,8 +427,7 @@ public void PlayStreetRace(){
         }
 		
 		
-		int CurVinylIndex = s.CurrentVinylIndex;
-        MissionManager.VinylReward = s.RewardMoney[CurVinylIndex];
+        MissionManager.VinylReward = specs.RewardMoney[specs.CurrentVinylIndex];
 	}
 
 public void NoThanks(){
@@ -464,8 +455,7 @@ public void RaceAnyway(){
 		MissionManager.CurrentOponent = CurrentOponent;
 		CarSpecs specs = carsmanager.cars_specs[carsmanager.C_CarID];
 		MissionManager.NitroStage = specs.Turbo_Stage;
-		int CurVinylIndex = specs.CurrentVinylIndex;
-		MissionManager.VinylReward = specs.RewardMoney[CurVinylIndex];
+		MissionManager.VinylReward = specs.RewardMoney[specs.CurrentVinylIndex];
 		menumanager.TopBar.SetActive(false);
 		menumanager.Menues.SetActive(false);
 		menumanager.Rig_Cam.SetActive(false);
