@@ -71,11 +71,11 @@ public class VideoAddReviewPopUp : MonoBehaviour
         }
     }
 
-    public void ShowTokenCollected(int Coins)
+    public void ShowTokenCollected(int Tokens)
     {
         RewardMenu.SetActive(false);
         RewardCollectedMenu.SetActive(true);
-        CoinLabel.text = string.Empty + Coins;
+        CoinLabel.text = string.Empty + Tokens;
         GoldIcon.SetActive(false);
         SilverIcon.SetActive(false);
         TokenIcon.SetActive(true);
