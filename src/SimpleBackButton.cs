@@ -4,14 +4,12 @@ public class SimpleBackButton : MonoBehaviour
 {
     public GameObject MyRootParent;
     public bool isPopUp;
-   GameObject tempGO;
    MenuManager menumanager;
 
    void OnEnable()
    {
         // Needs an active object tagged MenuManager whenever this enables.
-        tempGO = GameObject.FindGameObjectWithTag("MenuManager");
-        menumanager = tempGO.GetComponent<MenuManager>();
+        menumanager = GameObject.FindGameObjectWithTag("MenuManager").GetComponent<MenuManager>();
    }
 
     public void OnClick()
