@@ -196,8 +196,6 @@ public class AddManager : MonoBehaviour
     }
 
     //ad mob rewarded video
-    //ad mob rewarded video
-    //ad mob rewarded video
     public void RequestRewardBasedVideo()
     {
 
